@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class Score : MonoBehaviour
+{
+	/// <summary>
+	/// Only holds a value; nothing in this class reads or changes it.
+	/// </summary>
+	public int TotalGold;
+}

@@ -1,0 +1,117 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Pickup that drifts towards the player at the player's fly speed and grows in once within
+/// _openRange. The first time it comes within pickup range it scores, may level the player up,
+/// turns from pink to blue and plays a tone.
+/// </summary>
+[Serializable]
+public class shield : MonoBehaviour
+{
+    private Transform _thisTransform;
+    private Transform _player;
+    private bool _passed;
+    public float _openRange;
+    private bool _opened;
+    public float _minRotation;
+    public float _maxRotation;
+    public float _offsetX;
+    public float _offsetY;
+    public float _speedUp;
+    public float _scoreValue;
+    
+    public shield() : base()
+    {
+        this._openRange = 10F;
+        this._speedUp = 5F;
+        this._scoreValue = 100F;
+    }
+    
+    public virtual void Start()
+    {
+        this._thisTransform = this.transform;
+        this._player = GameObject.FindGameObjectWithTag("Player").transform;
+        // The blue model stays hidden until the pickup is collected, when it replaces pink.
+        this.transform.Find("blue").gameObject.SetActive(false);
+        // Starts invisible; it only grows back in Update once the player is within _openRange.
+        this._thisTransform.localScale = Vector3.zero;
+        // The base height is the bottom of the mouse controls' vertical limit. Line 42 then lifts
+        // it by up to _offsetY, so y lies in [-limit, -limit + _offsetY].
+        float min_z = ((ControlsMouse) ((Component) this._player).GetComponent(typeof(ControlsMouse)))._limitVertical * -1F;
+        this._thisTransform.position = new Vector3(this._thisTransform.position.x, min_z, this._thisTransform.position.z);
+        float rot_y = UnityEngine.Random.Range(this._minRotation, this._maxRotation);
+        this._thisTransform.localEulerAngles = new Vector3(this._thisTransform.localEulerAngles.x, rot_y, this._thisTransform.localEulerAngles.z);
+        float num = this._thisTransform.position.x + UnityEngine.Random.Range(-this._offsetX, this._offsetX);
+        this._thisTransform.position = new Vector3(num, this._thisTransform.position.y, this._thisTransform.position.z);
+        float min_y = this._thisTransform.position.y + UnityEngine.Random.Range(0F, this._offsetY);
+        this._thisTransform.position = new Vector3(this._thisTransform.position.x, min_y, this._thisTransform.position.z);
+    }
+    
+    public virtual void Update()
+    {
+        int count = 0;
+        Transform[] effects = null;
+        int index = 0;
+        // The player does not move forward; pickups move towards it along -z.
+        float num = (float) (this._thisTransform.position.z - ((Player) ((Component) this._player).GetComponent(typeof(Player)))._flySpeed * UnityEngine.Time.deltaTime);
+        this._thisTransform.position = new Vector3(this._thisTransform.position.x, this._thisTransform.position.y, num);
+        if (Vector3.Distance(this._thisTransform.position, this._player.position) < this._openRange)
+        {
+            // Eases scale towards 1 by deltaTime*5 of the remaining gap each frame, so it
+            // approaches 1 without exactly reaching it.
+            this._thisTransform.localScale = Vector3.Lerp(this._thisTransform.localScale, new Vector3(1F, 1F, 1F), UnityEngine.Time.deltaTime * 5F);
+        }
+        // _passed makes scoring happen once. After that the shield keeps moving but awards
+        // nothing.
+        if (Vector3.Distance(this._thisTransform.position, this._player.position) < ((Player) ((Component) this._player).GetComponent(typeof(Player)))._pickupRange && !this._passed)
+        {
+            this._passed = true;
+            ((Player) ((Component) this._player).GetComponent(typeof(Player)))._score = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._score + this._scoreValue * ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak;
+            ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreText.text = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._score.ToString();
+            ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak + 1;
+            // Score used the streak before this increment, so streak 3 with _scoreValue 100 adds
+            // 300, then streak becomes 4. Above 10 the streak text scales to 0.09 + streak*0.01,
+            // e.g. streak 11 gives 0.2.
+            if (((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak > 10)
+            {
+                float num2 = 0.09F + ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak * 0.01F;
+                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale = new Vector3(((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.x, num2, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.z);
+                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale = new Vector3(num2, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.y, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.z);
+            }
+            // Caps the streak text at 0.4, which streak 31 reaches. Only x is checked, but both
+            // axes are set.
+            if (((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.x > 0.4F)
+            {
+                float num3 = 0.4F;
+                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale = new Vector3(((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.x, num3, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.z);
+                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale = new Vector3(num3, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.y, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.z);
+            }
+            // At most one level-up per pickup. The next threshold grows by _scoreIncrement times
+            // the level before it increments.
+            if (((Player) ((Component) this._player).GetComponent(typeof(Player)))._score > ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreToLevel)
+            {
+                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreToLevel = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreToLevel + ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreIncrement * ((Player) ((Component) this._player).GetComponent(typeof(Player)))._level;
+                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._level = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._level + 1;
+                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._flySpeed = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._flySpeed + ((Player) ((Component) this._player).GetComponent(typeof(Player)))._levelUpSpeed;
+                ((Player) ((Component) this._player).GetComponent(typeof(Player))).hasShield = true;
+                Debug.Log("shield var found");
+                // Each level-up effect is spawned at its prefab's own position and rotation.
+                for (index = 0, effects = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._levelUpEffects, count = ((Array) effects).Length; index < count; index++)
+                {
+                    UnityEngine.Object.Instantiate(effects[index]);
+                }
+            }
+            this.transform.Find("pink").gameObject.SetActive(false);
+            this.transform.Find("blue").gameObject.SetActive(true);
+            // The current pitch is the Clamp minimum, so the tone never falls below its present
+            // pitch while the streak rises. It is capped at _streakPitchMax.
+            this.audio.pitch = Mathf.Clamp(((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak * ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakPitch, this.audio.pitch, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakPitchMax);
+            this.audio.Play();
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
