@@ -9,10 +9,10 @@ using UnityEngine;
 public class DataCenter : MonoBehaviour
 {
 	[NonSerialized]
-	public static string contactURL = "https://http://www.studio.example/";
+	public static string contactURL = "http://www.studio.example/";
 
 	[NonSerialized]
-	public static string fanPageURL = "https://https://www.facebook.com/pages/Sample-Studio";
+	public static string fanPageURL = "https://www.facebook.com/pages/Sample-Studio";
 
 	[NonSerialized]
 	public static float hitIntervalTime;

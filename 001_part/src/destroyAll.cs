@@ -9,7 +9,7 @@ public class destroyAll : MonoBehaviour
 	/// <summary>
 	/// Destroys the other object of the given collision.
 	/// </summary>
-	public virtual void OnCollisionContact(Collision other)
+	public virtual void OnCollisionEnter(Collision other)
 	{
 		Destroy(other.gameObject);
 	}

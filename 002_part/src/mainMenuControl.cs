@@ -23,5 +23,6 @@ public class mainMenuControl : MonoBehaviour
 
     public void FaceBook()
     {
+        Application.OpenURL(DataCenter.fanPageURL);
     }
 }
