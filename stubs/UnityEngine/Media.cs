@@ -39,15 +39,13 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		Material _material;
+		public Material material { get; set; } = new Material();
 
-		// Each renderer has its own material, as Unity's renderer.material gives.
-		public Material material { get => this._material ??= new Material(); set => this._material = value; }
-
+		// A copy gets its own material, as Unity's renderer.material gives each renderer.
 		internal override Component Copy()
 		{
 			Renderer copy = (Renderer)base.Copy();
-			copy._material = this._material?.Copy();
+			copy.material = this.material.Copy();
 			return copy;
 		}
 	}
@@ -64,16 +62,7 @@ namespace UnityEngine
 
 	public class GUIText : Behaviour
 	{
-		Material _material;
-
-		public Material material { get => this._material ??= new Material(); set => this._material = value; }
-
-		internal override Component Copy()
-		{
-			GUIText copy = (GUIText)base.Copy();
-			copy._material = this._material?.Copy();
-			return copy;
-		}
+		public Material material { get; set; } = new Material();
 	}
 
 	public class Animation : Behaviour
