@@ -103,7 +103,9 @@ public static class Scenes
 		obstacle._offset = 3;
 		obstacle._maxRotation = 360;
 		obstacle._flip = true;
-		g.AddComponent<T>();
+		// A rock is the Obstacle alone; a ramp carries its trick trigger beside it.
+		if (!g.GetComponent<T>())
+			g.AddComponent<T>();
 		return Engine.Prefab(g).transform;
 	}
 
@@ -184,15 +186,14 @@ public static class Scenes
 		dispenser._obstaclesRate = 10;
 		dispenser._LimitHorizontal = 4;
 		dispenser._LimitVertical = 2;
-		sideDispencer side = Make("SideDispencer", 6, 0, 20).AddComponent<sideDispencer>();
+		// Above the flight at the player's depth: its items sit where the player steers onto them, and
+		// its balls fall straight down onto the player or past it into the water.
+		sideDispencer side = Make("SideDispencer", 0, 4, 0).AddComponent<sideDispencer>();
 		side._obstacles = new[] { ball.transform };
 		side._rings = new[] { item.transform };
 		side._obstaclesRate = 10;
 		side._LimitHorizontal = 4;
 		side._LimitVertical = 2;
-		GameObject cleaner = Make("Cleaner", 0, 0, -6);
-		cleaner.AddComponent<BoxCollider>().size = new Vector3(40, 40, 1);
-		cleaner.AddComponent<destroyAll>();
 		Make("LevelController").AddComponent<LevelController>();
 		Make("Pause").AddComponent<timeStoper>();
 	}
@@ -226,6 +227,10 @@ public static class Scenes
 		debris.AddComponent<Destory>();
 		hp.ragdoll = Engine.Prefab(debris);
 		hp.explosionCollider = Engine.Prefab(Box(Make("BlastZone"), 3, true));
+		// A floor under the crate that removes the debris on landing.
+		GameObject floor = Make("Floor", 0, -3, 0);
+		floor.AddComponent<BoxCollider>().size = new Vector3(20, 1, 20);
+		floor.AddComponent<destroyAll>();
 	}
 
 	static void MoreGames()

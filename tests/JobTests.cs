@@ -86,23 +86,28 @@ public class JobTests
 	[Fact]
 	public void Spawning_DispensersAlternateStretchesByDistanceAndSpawnFromTheirLists()
 	{
-		Play.Fly(true);
+		Play.Scene("Game");
+		Dispenser dispenser = Play.Find<Dispenser>("Dispenser");
+		Engine.Frame();
+		Play.Press("Pause", "ResumeTime");
 		Input.Point(400, 600);
-		HashSet<string> seen = new HashSet<string>();
+		// The side dispenser's first item, spawned on the first frame, is taken at once by the
+		// player below it.
+		HashSet<string> seen = new HashSet<string>(Engine.Live().Select(g => g.name));
 		List<string> sections = new List<string>();
-		for (int i = 0; i < 60 * 11; i++)
+		for (int i = 0; i < 60 * 13; i++)
 		{
 			Engine.Frame();
 			seen.UnionWith(Engine.Live().Select(g => g.name));
-			if (sections.LastOrDefault() != Play.dispenser._section)
-				sections.Add(Play.dispenser._section);
+			if (sections.LastOrDefault() != dispenser._section)
+				sections.Add(dispenser._section);
 		}
-		Assert.Equal(new[] { "obstacles", "rings" }, sections.Take(2));
-		Assert.Contains(Play.dispenser._rings, r => seen.Contains(r.name));
-		Assert.Contains(Play.dispenser._obstacles, o => seen.Contains(o.name));
+		Assert.Equal(new[] { "rings", "obstacles", "rings" }, sections.Take(3));
+		Assert.Contains(dispenser._rings, r => seen.Contains(r.name));
+		Assert.Contains(dispenser._obstacles, o => seen.Contains(o.name));
 		Assert.Contains("Item", seen);
 		Assert.Contains("CannonBall", seen);
-		string[] lines = Play.Output(Play.dispenser.OnDrawGizmos).Split('\n', StringSplitOptions.RemoveEmptyEntries);
+		string[] lines = Play.Output(dispenser.OnDrawGizmos).Split('\n', StringSplitOptions.RemoveEmptyEntries);
 		Assert.Equal(4, lines.Length);
 		Assert.Equal("DrawLine (-4.0, 2.0, 40.0) (4.0, 2.0, 40.0)", lines[0]);
 	}
@@ -174,8 +179,15 @@ public class JobTests
 	{
 		Player p = Play.Fly();
 		p._streak = 3;
-		Transform item = Play.Pass(Play.side._rings[0], 0);
-		Engine.Frame();
+		Play.SteerTo(new Vector3(4, 2, 0));
+		Engine.Run(1);
+		// The side dispenser's first spawn: an item at the player's depth, out of its reach.
+		Play.side.gameObject.SetActive(true);
+		Engine.Run(0.5f);
+		Transform item = GameObject.Find("Item").transform;
+		Assert.Equal(0f, p._score);
+		Play.SteerTo(item.position);
+		Engine.Run(1);
 		Assert.Equal(300f, p._score);
 		Assert.Equal(4, p._streak);
 		Assert.False(item);
@@ -299,8 +311,18 @@ public class JobTests
 	public void CannonBall_SplashesAtTheWaterGoesBelowItAndExplodesOnPlayerOrBall()
 	{
 		Play.Fly();
-		Transform prefab = Play.side._obstacles[0];
-		Transform ball = Play.Spawn(prefab, 3, 0, 0);
+		// The side dispenser drops a ball straight onto the player below it.
+		Play.side._section = "obstacles";
+		Play.side._changeSection = 100;
+		Play.side.gameObject.SetActive(true);
+		Engine.Run(1);
+		Assert.Null(GameObject.Find("CannonBall"));
+		Assert.NotNull(GameObject.Find("Explosion"));
+		Assert.Null(GameObject.Find("WaterSplash"));
+		// Its next ball, 60 units of flight later, misses the player steered aside.
+		Play.SteerTo(new Vector3(4, 0, 0));
+		Engine.Run(5.5f);
+		Transform ball = GameObject.Find("CannonBall").transform;
 		bool splashed = false;
 		for (int i = 0; i < 90 && ball; i++)
 		{
@@ -310,11 +332,12 @@ public class JobTests
 		Assert.True(splashed);
 		Assert.False(ball);
 		Assert.True(ball.position.y <= -2.5f);
-		Transform onPlayer = Play.Spawn(prefab, 0, 1, 0);
+		Assert.Null(GameObject.Find("Explosion"));
+		Transform prefab = Play.side._obstacles[0];
 		Transform upper = Play.Spawn(prefab, -3, 1.2f, 0), lower = Play.Spawn(prefab, -3, 1, 0);
 		Engine.Run(0.3f);
-		Assert.False(onPlayer || upper || lower);
-		Assert.Equal(3, Engine.Live().Count(g => g.name == "Explosion"));
+		Assert.False(upper || lower);
+		Assert.Equal(2, Engine.Live().Count(g => g.name == "Explosion"));
 	}
 
 	[Fact]
@@ -409,9 +432,16 @@ public class JobTests
 		Assert.Null(smoke.parent);
 		Engine.Run(1);
 		Assert.False(smoke);
-		Transform ball = Play.Spawn(Play.side._obstacles[0], 10, 0, -6);
+		// The Break scene's floor removes the crate's debris on landing, before its Destory timer.
+		Play.Scene("Break");
 		Engine.Frame();
-		Assert.False(ball);
+		Play.Find<ObjectHP>("Crate").currentHealth = 0;
+		Engine.Frame();
+		Transform debris = GameObject.Find("Debris").transform;
+		Engine.Run(0.5f);
+		Assert.True(debris);
+		Engine.Run(0.5f);
+		Assert.False(debris);
 	}
 
 	[Fact]

@@ -18,15 +18,15 @@ static class Play
 		Engine.Load(name);
 	}
 
-	// The Game scene resumed and past the control delay. The dispensers are off unless asked for,
-	// so only what a test spawns comes at the player.
-	public static Player Fly(bool dispensers = false)
+	// The Game scene resumed and past the control delay. The dispensers are off, so only what a
+	// test spawns or turns on comes at the player.
+	public static Player Fly()
 	{
 		Scene("Game");
 		dispenser = Find<Dispenser>("Dispenser");
 		side = Find<sideDispencer>("SideDispencer");
-		dispenser.gameObject.SetActive(dispensers);
-		side.gameObject.SetActive(dispensers);
+		dispenser.gameObject.SetActive(false);
+		side.gameObject.SetActive(false);
 		Engine.Frame();
 		Press("Pause", "ResumeTime");
 		Engine.Run(2.1f);
@@ -49,11 +49,11 @@ static class Play
 	public static void SteerTo(Vector3 p) => Input.Point((p.x / 4 + 1) * 400, (p.y / 2 + 1) * 300);
 
 	// Spawns a pickup ahead as a dispenser does, steers onto it and flies until it scores.
-	public static Transform Pass(Transform prefab, float z = 10)
+	public static Transform Pass(Transform prefab)
 	{
 		Player p = Find<Player>("Player");
 		int streak = p._streak;
-		Transform pickup = Spawn(prefab, 0, 0, z);
+		Transform pickup = Spawn(prefab, 0, 0, 10);
 		Engine.Frame();
 		SteerTo(pickup.position);
 		for (int i = 0; i < 120 && p._streak == streak; i++)

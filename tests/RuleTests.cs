@@ -107,4 +107,17 @@ public class RuleTests
 		Assert.True(Play.Drew("HighScore:3000"));
 		Assert.True(Play.Drew("Highest Streak:9"));
 	}
+
+	[Fact]
+	public void Tricks_NoneFromObstaclesThatPassTheFlightOutOfReach()
+	{
+		Play.Fly();
+		Play.dispenser.gameObject.SetActive(true);
+		Play.SteerTo(new Vector3(4, 2, 0));
+		for (int i = 0; i < 60 * 90; i++)
+		{
+			Engine.Frame();
+			Assert.False(Player.spinning || Player.vertingLeft || Player.vertingRight);
+		}
+	}
 }
