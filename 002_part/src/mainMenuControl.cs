@@ -12,7 +12,7 @@ public class mainMenuControl : MonoBehaviour
 
     public void StartSurvival()
     {
-        Application.LoadLevel("game");
+        Application.LoadLevel(Startsurvival);
     }
 
     public void StartMissions()
