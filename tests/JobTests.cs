@@ -151,6 +151,10 @@ public class JobTests
 		Engine.Run(0.2f);
 		Assert.False(p.myFlameObj.active);
 		Assert.False(p.hasFlame);
+		p._score = p._scoreToLevel;
+		Play.Pass(Play.dispenser._rings[1]);
+		Engine.Run(4.8f);
+		Assert.True(p.myFlameObj.active);
 	}
 
 	[Fact]

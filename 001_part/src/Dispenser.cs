@@ -83,13 +83,12 @@ public class Dispenser : MonoBehaviour
 			this._obstaclesRateCount = (float)0;
 			if (this._section == "obstacles")
 			{
-				// Random.value can return 1, which would index one past the end of the array; an
-				// empty array always throws here.
-				Transform clone = (Transform)Instantiate(this._obstacles[(int)Mathf.Floor(Random.value * (float)this._obstacles.Length)], this._thisTransform.position, Quaternion.identity);
+				// An empty array always throws here.
+				Transform clone = (Transform)Instantiate(this._obstacles[Random.Range(0, this._obstacles.Length)], this._thisTransform.position, Quaternion.identity);
 			}
 			else if (this._section == "rings")
 			{
-				Transform clone2 = (Transform)Instantiate(this._rings[(int)Mathf.Floor(Random.value * (float)this._rings.Length)], this._thisTransform.position, Quaternion.identity);
+				Transform clone2 = (Transform)Instantiate(this._rings[Random.Range(0, this._rings.Length)], this._thisTransform.position, Quaternion.identity);
 			}
 		}
 	}

@@ -134,7 +134,8 @@ public class Player : MonoBehaviour
 			StartCoroutine(turnOffShield());
 			Debug.Log("shield activated");
 		}
-		if (hasFlame == true)
+		// The flame object is lit while a countdown runs, so a second one doesn't start.
+		if (hasFlame == true && !myFlameObj.active)
 		{
 			StartCoroutine(turnOffFlame());
 			Debug.Log("flame activated");
@@ -392,6 +393,7 @@ public class Player : MonoBehaviour
 		PlayerPrefs.SetInt("run time shield time", (int)shieldCount);
 		yield return new WaitForSeconds(1);
 		shieldCount = 2;
+		PlayerPrefs.SetInt("run time shield time", (int)shieldCount);
 		yield return new WaitForSeconds(1);
 		shieldCount = 1;
 		PlayerPrefs.SetInt("run time shield time", (int)shieldCount);

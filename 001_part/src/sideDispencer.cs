@@ -73,13 +73,13 @@ public class sideDispencer : MonoBehaviour
             if (this._section == "obstacles")
             {
                 // _obstacles and _rings must be non-empty for their section.
-                Transform obstacle = (Transform) UnityEngine.Object.Instantiate(this._obstacles[(int) Mathf.Floor(UnityEngine.Random.value * Extensions.get_length((Array) this._obstacles))], this._thisTransform.position, Quaternion.identity);
+                Transform obstacle = (Transform) UnityEngine.Object.Instantiate(this._obstacles[UnityEngine.Random.Range(0, Extensions.get_length((Array) this._obstacles))], this._thisTransform.position, Quaternion.identity);
             }
             else
             {
                 if (this._section == "rings")
                 {
-                    Transform ring = (Transform) UnityEngine.Object.Instantiate(this._rings[(int) Mathf.Floor(UnityEngine.Random.value * Extensions.get_length((Array) this._rings))], this._thisTransform.position, Quaternion.identity);
+                    Transform ring = (Transform) UnityEngine.Object.Instantiate(this._rings[UnityEngine.Random.Range(0, Extensions.get_length((Array) this._rings))], this._thisTransform.position, Quaternion.identity);
                 }
             }
         }
