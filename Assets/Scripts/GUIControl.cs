@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class GUIControl : MonoBehaviour
@@ -67,10 +65,10 @@ public class GUIControl : MonoBehaviour
 		}
 		// Labels sit 32 pixels apart starting at y 128; the streak rows are drawn out of order,
 		// with best streak at 192 and highest at 224.
-		GUI.Label(new Rect(Screen.width / 2 - 160,128,300,64),string.Format(RuntimeServices.op_Addition("Your Score:","{0}"),holdScore.currentScore),textStyle);
-		GUI.Label(new Rect(Screen.width / 2 - 160,160,300,64),string.Format(RuntimeServices.op_Addition("HighScore:","{0}"),bestScore),textStyle);
-		GUI.Label(new Rect(Screen.width / 2 - 160,224,300,64),string.Format(RuntimeServices.op_Addition("Highest Streak:","{0}"),bestStreak),textStyle);
-		GUI.Label(new Rect(Screen.width / 2 - 160,192,300,64),string.Format(RuntimeServices.op_Addition("Your Best Streak:","{0}"),holdScore.bestStreakScore),textStyle);
+		GUI.Label(new Rect(Screen.width / 2 - 160,128,300,64),string.Format("Your Score:{0}",holdScore.currentScore),textStyle);
+		GUI.Label(new Rect(Screen.width / 2 - 160,160,300,64),string.Format("HighScore:{0}",bestScore),textStyle);
+		GUI.Label(new Rect(Screen.width / 2 - 160,224,300,64),string.Format("Highest Streak:{0}",bestStreak),textStyle);
+		GUI.Label(new Rect(Screen.width / 2 - 160,192,300,64),string.Format("Your Best Streak:{0}",holdScore.bestStreakScore),textStyle);
 		// A second replay button centred below the labels at y 296 loads the same scene as the
 		// corner one.
 		if ( GUI.Button(new Rect(Screen.width / 2 - 64,128 + 168,128,128),string.Empty,replayBtn) )

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Spawns obstacles or rings at its own position, alternating between the two sections by distance
@@ -73,13 +72,13 @@ public class sideDispencer : MonoBehaviour
             if (this._section == "obstacles")
             {
                 // _obstacles and _rings must be non-empty for their section.
-                Transform obstacle = (Transform) UnityEngine.Object.Instantiate(this._obstacles[UnityEngine.Random.Range(0, Extensions.get_length((Array) this._obstacles))], this._thisTransform.position, Quaternion.identity);
+                Transform obstacle = (Transform) UnityEngine.Object.Instantiate(this._obstacles[UnityEngine.Random.Range(0, this._obstacles.Length)], this._thisTransform.position, Quaternion.identity);
             }
             else
             {
                 if (this._section == "rings")
                 {
-                    Transform ring = (Transform) UnityEngine.Object.Instantiate(this._rings[UnityEngine.Random.Range(0, Extensions.get_length((Array) this._rings))], this._thisTransform.position, Quaternion.identity);
+                    Transform ring = (Transform) UnityEngine.Object.Instantiate(this._rings[UnityEngine.Random.Range(0, this._rings.Length)], this._thisTransform.position, Quaternion.identity);
                 }
             }
         }
