@@ -40,7 +40,7 @@ public class Dispenser : MonoBehaviour
 		this._level = 1;
 		this._pointsToLevel = 5000;
 		this._pointsIncrement = 2000;
-		this._changeSection = (float)5;
+		this._changeSection = 5;
 		this._section = "rings";
 	}
 
@@ -54,7 +54,7 @@ public class Dispenser : MonoBehaviour
 	public virtual void Update()
 	{
 		// The countdown is measured in distance flown, so faster flying shortens each stretch.
-		if (this._changeSection > (float)0)
+		if (this._changeSection > 0)
 		{
 			this._changeSection -= this._player.GetComponent<Player>()._flySpeed * Time.deltaTime;
 		}
@@ -67,12 +67,12 @@ public class Dispenser : MonoBehaviour
 			{
 				this._section = "obstacles";
 				// Obstacles spawn every 20 units of distance, rings every 10.
-				this._obstaclesRate = (float)20;
+				this._obstaclesRate = 20;
 			}
 			else
 			{
 				this._section = "rings";
-				this._obstaclesRate = (float)10;
+				this._obstaclesRate = 10;
 			}
 		}
 		// Spawning is paced by distance, not time, so the gap between spawns stays the same as
@@ -80,15 +80,15 @@ public class Dispenser : MonoBehaviour
 		this._obstaclesRateCount += this._player.GetComponent<Player>()._flySpeed * Time.deltaTime;
 		if (this._obstaclesRateCount >= this._obstaclesRate)
 		{
-			this._obstaclesRateCount = (float)0;
+			this._obstaclesRateCount = 0;
 			if (this._section == "obstacles")
 			{
 				// An empty array always throws here.
-				Transform clone = (Transform)Instantiate(this._obstacles[Random.Range(0, this._obstacles.Length)], this._thisTransform.position, Quaternion.identity);
+				Instantiate(this._obstacles[Random.Range(0, this._obstacles.Length)], this._thisTransform.position, Quaternion.identity);
 			}
 			else if (this._section == "rings")
 			{
-				Transform clone2 = (Transform)Instantiate(this._rings[Random.Range(0, this._rings.Length)], this._thisTransform.position, Quaternion.identity);
+				Instantiate(this._rings[Random.Range(0, this._rings.Length)], this._thisTransform.position, Quaternion.identity);
 			}
 		}
 	}

@@ -17,7 +17,7 @@ public class EnemyCannonBall : MonoBehaviour
     public virtual void Start()
     {
         this.WaterObject = GameObject.Find("Water");
-        this.Player = (Player) GameObject.Find("Player").GetComponent("Player");
+        this.Player = GameObject.Find("Player").GetComponent<Player>();
     }
     
     public virtual void Update()

@@ -32,7 +32,7 @@ public class FPSWalker : MonoBehaviour
 			}
 		}
 		moveDirection.y -= gravity * Time.deltaTime;
-		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
+		CharacterController controller = GetComponent<CharacterController>();
 		CollisionFlags flags = controller.Move(moveDirection * Time.deltaTime);
 		// Grounded comes from this step's Move, so it applies on the next FixedUpdate.
 		grounded = (flags & CollisionFlags.CollidedBelow) != 0;

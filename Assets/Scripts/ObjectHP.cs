@@ -32,8 +32,8 @@ public class ObjectHP : MonoBehaviour
 		{
 			// Health at or below zero spawns the ragdoll and a short-lived explosion at the last
 			// killing hit point, then removes this object.
-			GameObject clone = (GameObject)((GameObject)Instantiate(ragdoll,transform.position,transform.rotation));
-			GameObject explosion = (GameObject)((GameObject)Instantiate(explosionCollider,DataCenter.hitFinalPt,transform.rotation));
+			Instantiate(ragdoll,transform.position,transform.rotation);
+			GameObject explosion = (GameObject)Instantiate(explosionCollider,DataCenter.hitFinalPt,transform.rotation);
 			UnityEngine.Object.Destroy(gameObject);
 			UnityEngine.Object.Destroy(explosion,0.05f);
 			DataCenter.allDestroyed = true;

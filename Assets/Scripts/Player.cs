@@ -239,7 +239,7 @@ public class Player : MonoBehaviour
 				_streak = 1;
 				Health -= 25;
 				PlayerPrefs.SetInt("run time health", Health);
-				((Shake)Camera.main.GetComponent(typeof(Shake)))._shake = 1;
+				Camera.main.GetComponent<Shake>()._shake = 1;
 				Handheld.Vibrate();
 				GUI1.guiTexture.enabled = true;
 				animTime = -1f;

@@ -20,7 +20,7 @@ public class SmoothLookAt : MonoBehaviour
     /// </summary>
     public virtual void LateUpdate()
     {
-        if ((bool) this.target)
+        if (this.target)
         {
             if (this.smooth)
             {
@@ -41,7 +41,7 @@ public class SmoothLookAt : MonoBehaviour
     public virtual void Start()
     {
         // Stops physics from rotating the body against the scripted look rotation.
-        if ((bool) this.rigidbody)
+        if (this.rigidbody)
         {
             this.rigidbody.freezeRotation = true;
         }

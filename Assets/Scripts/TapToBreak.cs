@@ -34,7 +34,7 @@ public class TapToBreak : MonoBehaviour
 				{
 					Smash();
 					hitCounter++;
-					GameObject newScoreVFX = (GameObject)((GameObject)Instantiate(scoreVFX,hitPtVFX,transform.rotation));
+					Instantiate(scoreVFX,hitPtVFX,transform.rotation);
 					lastSpawnTime = currentTime;
 				}
 			}
@@ -43,7 +43,7 @@ public class TapToBreak : MonoBehaviour
 	
 	public virtual void Smash()
 	{
-		ObjectHP hp = (ObjectHP)hit.collider.GetComponent("ObjectHP");
+		ObjectHP hp = hit.collider.GetComponent<ObjectHP>();
 		if ( hp == null )
 		{
 			return;
@@ -52,7 +52,7 @@ public class TapToBreak : MonoBehaviour
 		// add nothing.
 		if ( !(hp.currentHealth <= 0) )
 		{
-			GameObject hitClone = (GameObject)((GameObject)Instantiate(hitFX,hit.point,transform.rotation));
+			Instantiate(hitFX,hit.point,transform.rotation);
 			hp.currentHealth = hp.currentHealth - (float)DataCenter.damagePoint;
 			DataCenter.score += DataCenter.hitScore;
 			DataCenter.hitCounter = hitCounter;

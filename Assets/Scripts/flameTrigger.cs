@@ -32,14 +32,14 @@ public class flameTrigger : MonoBehaviour
 
 	public virtual void Start()
 	{
-		_thisTransform = ((Component)this).transform;
+		_thisTransform = this.transform;
 		_player = GameObject.FindGameObjectWithTag("Player").transform;
-		((Component)((Component)this).transform.Find("red")).gameObject.SetActive(false);
+		this.transform.Find("red").gameObject.SetActive(false);
 		// Starts invisible and grows in only once the player is within _openRange.
 		_thisTransform.localScale = Vector3.zero;
 		// The base height is the negated vertical limit. The random _offsetY rise is added
 		// afterwards, so this must come first.
-		float num = ((Component)_player).GetComponent<ControlsMouse>()._limitVertical * (-1f);
+		float num = _player.GetComponent<ControlsMouse>()._limitVertical * -1f;
 		Vector3 position = _thisTransform.position;
 		position.y = num;
 		_thisTransform.position = position;
@@ -59,7 +59,7 @@ public class flameTrigger : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = _thisTransform.position.z - ((Component)_player).GetComponent<Player>()._flySpeed * Time.deltaTime;
+		float num = _thisTransform.position.z - _player.GetComponent<Player>()._flySpeed * Time.deltaTime;
 		Vector3 position = _thisTransform.position;
 		position.z = num;
 		_thisTransform.position = position;
@@ -68,58 +68,58 @@ public class flameTrigger : MonoBehaviour
 			// Eases toward unit scale. At 60 fps each frame closes about 8% of the remaining gap.
 			_thisTransform.localScale = Vector3.Lerp(_thisTransform.localScale, new Vector3(1f, 1f, 1f), Time.deltaTime * 5f);
 		}
-		if (Vector3.Distance(_thisTransform.position, _player.position) >= ((Component)_player).GetComponent<Player>()._pickupRange || _passed)
+		if (Vector3.Distance(_thisTransform.position, _player.position) >= _player.GetComponent<Player>()._pickupRange || _passed)
 		{
 			return;
 		}
 		// Guards against scoring every frame while in range. Score uses the streak before the
 		// increment: value 100 at streak 3 adds 300, then the streak becomes 4.
 		_passed = true;
-		((Component)_player).GetComponent<Player>()._score += _scoreValue * ((Component)_player).GetComponent<Player>()._streak;
-		((Component)_player).GetComponent<Player>()._scoreText.text = ((Component)_player).GetComponent<Player>()._score.ToString();
-		((Component)_player).GetComponent<Player>()._streak++;
-		if (((Component)_player).GetComponent<Player>()._streak > 10)
+		_player.GetComponent<Player>()._score += _scoreValue * _player.GetComponent<Player>()._streak;
+		_player.GetComponent<Player>()._scoreText.text = _player.GetComponent<Player>()._score.ToString();
+		_player.GetComponent<Player>()._streak++;
+		if (_player.GetComponent<Player>()._streak > 10)
 		{
 			// Streak 11 gives 0.20 and streak 31 gives 0.40. The cap below holds it at 0.4.
-			float num2 = 0.09f + ((Component)_player).GetComponent<Player>()._streak * 0.01f;
-			Vector3 localScale = ((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale;
+			float num2 = 0.09f + _player.GetComponent<Player>()._streak * 0.01f;
+			Vector3 localScale = _player.GetComponent<Player>()._streakText.transform.localScale;
 			localScale.y = num2;
-			((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale = localScale;
+			_player.GetComponent<Player>()._streakText.transform.localScale = localScale;
 			float x = num2;
-			Vector3 localScale2 = ((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale;
+			Vector3 localScale2 = _player.GetComponent<Player>()._streakText.transform.localScale;
 			localScale2.x = x;
-			((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale = localScale2;
+			_player.GetComponent<Player>()._streakText.transform.localScale = localScale2;
 		}
-		if (((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale.x > 0.4f)
+		if (_player.GetComponent<Player>()._streakText.transform.localScale.x > 0.4f)
 		{
 			float num3 = 0.4f;
-			Vector3 localScale3 = ((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale;
+			Vector3 localScale3 = _player.GetComponent<Player>()._streakText.transform.localScale;
 			localScale3.y = num3;
-			((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale = localScale3;
+			_player.GetComponent<Player>()._streakText.transform.localScale = localScale3;
 			float x2 = num3;
-			Vector3 localScale4 = ((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale;
+			Vector3 localScale4 = _player.GetComponent<Player>()._streakText.transform.localScale;
 			localScale4.x = x2;
-			((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale = localScale4;
+			_player.GetComponent<Player>()._streakText.transform.localScale = localScale4;
 		}
 		// The threshold grows by increment × current level before the level rises. Only one level
 		// is gained per ring, even after a large jump.
-		if (((Component)_player).GetComponent<Player>()._score > ((Component)_player).GetComponent<Player>()._scoreToLevel)
+		if (_player.GetComponent<Player>()._score > _player.GetComponent<Player>()._scoreToLevel)
 		{
-			((Component)_player).GetComponent<Player>()._scoreToLevel += ((Component)_player).GetComponent<Player>()._scoreIncrement * ((Component)_player).GetComponent<Player>()._level;
-			((Component)_player).GetComponent<Player>()._level++;
-			((Component)_player).GetComponent<Player>()._flySpeed += ((Component)_player).GetComponent<Player>()._levelUpSpeed;
-			((Component)_player).GetComponent<Player>().hasFlame = true;
+			_player.GetComponent<Player>()._scoreToLevel += _player.GetComponent<Player>()._scoreIncrement * _player.GetComponent<Player>()._level;
+			_player.GetComponent<Player>()._level++;
+			_player.GetComponent<Player>()._flySpeed += _player.GetComponent<Player>()._levelUpSpeed;
+			_player.GetComponent<Player>().hasFlame = true;
 			Debug.Log("flame var found");
-			Transform[] levelUpEffects = ((Component)_player).GetComponent<Player>()._levelUpEffects;
+			Transform[] levelUpEffects = _player.GetComponent<Player>()._levelUpEffects;
 			Transform[] array = levelUpEffects;
 			foreach (Transform transform in array)
 			{
 				UnityEngine.Object.Instantiate(transform);
 			}
 		}
-		((Component)((Component)this).transform.Find("white")).gameObject.SetActive(false);
-		((Component)((Component)this).transform.Find("red")).gameObject.SetActive(true);
-		((Component)this).audio.pitch = Mathf.Clamp(((Component)_player).GetComponent<Player>()._streak * ((Component)_player).GetComponent<Player>()._streakPitch, ((Component)this).audio.pitch, ((Component)_player).GetComponent<Player>()._streakPitchMax);
-		((Component)this).audio.Play();
+		this.transform.Find("white").gameObject.SetActive(false);
+		this.transform.Find("red").gameObject.SetActive(true);
+		this.audio.pitch = Mathf.Clamp(_player.GetComponent<Player>()._streak * _player.GetComponent<Player>()._streakPitch, this.audio.pitch, _player.GetComponent<Player>()._streakPitchMax);
+		this.audio.Play();
 	}
 }

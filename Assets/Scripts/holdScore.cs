@@ -18,7 +18,7 @@ public class holdScore : MonoBehaviour
 	public virtual void Awake()
 	{
 		// Persists across scene loads so the static fields keep tracking the player.
-		UnityEngine.Object.DontDestroyOnLoad(((Component)((Component)this).transform).gameObject);
+		UnityEngine.Object.DontDestroyOnLoad(this.transform.gameObject);
 	}
 
 	public virtual void Start()

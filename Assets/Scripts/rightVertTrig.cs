@@ -8,7 +8,7 @@ public class rightVertTrig : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Player = (Player)GameObject.Find("Player").GetComponent("Player");
+		Player = GameObject.Find("Player").GetComponent<Player>();
 	}
 
 	/// <summary>

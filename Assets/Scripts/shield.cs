@@ -38,7 +38,7 @@ public class shield : MonoBehaviour
         this._thisTransform.localScale = Vector3.zero;
         // The base height is the bottom of the mouse controls' vertical limit. Line 42 then lifts
         // it by up to _offsetY, so y lies in [-limit, -limit + _offsetY].
-        float min_z = ((ControlsMouse) ((Component) this._player).GetComponent(typeof(ControlsMouse)))._limitVertical * -1F;
+        float min_z = this._player.GetComponent<ControlsMouse>()._limitVertical * -1F;
         this._thisTransform.position = new Vector3(this._thisTransform.position.x, min_z, this._thisTransform.position.z);
         float rot_y = UnityEngine.Random.Range(this._minRotation, this._maxRotation);
         this._thisTransform.localEulerAngles = new Vector3(this._thisTransform.localEulerAngles.x, rot_y, this._thisTransform.localEulerAngles.z);
@@ -54,7 +54,7 @@ public class shield : MonoBehaviour
         Transform[] effects = null;
         int index = 0;
         // The player does not move forward; pickups move towards it along -z.
-        float num = (float) (this._thisTransform.position.z - ((Player) ((Component) this._player).GetComponent(typeof(Player)))._flySpeed * UnityEngine.Time.deltaTime);
+        float num = this._thisTransform.position.z - this._player.GetComponent<Player>()._flySpeed * UnityEngine.Time.deltaTime;
         this._thisTransform.position = new Vector3(this._thisTransform.position.x, this._thisTransform.position.y, num);
         if (Vector3.Distance(this._thisTransform.position, this._player.position) < this._openRange)
         {
@@ -64,40 +64,40 @@ public class shield : MonoBehaviour
         }
         // _passed makes scoring happen once. After that the shield keeps moving but awards
         // nothing.
-        if (Vector3.Distance(this._thisTransform.position, this._player.position) < ((Player) ((Component) this._player).GetComponent(typeof(Player)))._pickupRange && !this._passed)
+        if (Vector3.Distance(this._thisTransform.position, this._player.position) < this._player.GetComponent<Player>()._pickupRange && !this._passed)
         {
             this._passed = true;
-            ((Player) ((Component) this._player).GetComponent(typeof(Player)))._score = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._score + this._scoreValue * ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak;
-            ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreText.text = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._score.ToString();
-            ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak + 1;
+            this._player.GetComponent<Player>()._score = this._player.GetComponent<Player>()._score + this._scoreValue * this._player.GetComponent<Player>()._streak;
+            this._player.GetComponent<Player>()._scoreText.text = this._player.GetComponent<Player>()._score.ToString();
+            this._player.GetComponent<Player>()._streak = this._player.GetComponent<Player>()._streak + 1;
             // Score used the streak before this increment, so streak 3 with _scoreValue 100 adds
             // 300, then streak becomes 4. Above 10 the streak text scales to 0.09 + streak*0.01,
             // e.g. streak 11 gives 0.2.
-            if (((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak > 10)
+            if (this._player.GetComponent<Player>()._streak > 10)
             {
-                float num2 = 0.09F + ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak * 0.01F;
-                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale = new Vector3(((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.x, num2, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.z);
-                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale = new Vector3(num2, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.y, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.z);
+                float num2 = 0.09F + this._player.GetComponent<Player>()._streak * 0.01F;
+                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(this._player.GetComponent<Player>()._streakText.transform.localScale.x, num2, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
+                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(num2, this._player.GetComponent<Player>()._streakText.transform.localScale.y, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
             }
             // Caps the streak text at 0.4, which streak 31 reaches. Only x is checked, but both
             // axes are set.
-            if (((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.x > 0.4F)
+            if (this._player.GetComponent<Player>()._streakText.transform.localScale.x > 0.4F)
             {
                 float num3 = 0.4F;
-                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale = new Vector3(((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.x, num3, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.z);
-                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale = new Vector3(num3, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.y, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakText.transform.localScale.z);
+                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(this._player.GetComponent<Player>()._streakText.transform.localScale.x, num3, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
+                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(num3, this._player.GetComponent<Player>()._streakText.transform.localScale.y, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
             }
             // At most one level-up per pickup. The next threshold grows by _scoreIncrement times
             // the level before it increments.
-            if (((Player) ((Component) this._player).GetComponent(typeof(Player)))._score > ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreToLevel)
+            if (this._player.GetComponent<Player>()._score > this._player.GetComponent<Player>()._scoreToLevel)
             {
-                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreToLevel = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreToLevel + ((Player) ((Component) this._player).GetComponent(typeof(Player)))._scoreIncrement * ((Player) ((Component) this._player).GetComponent(typeof(Player)))._level;
-                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._level = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._level + 1;
-                ((Player) ((Component) this._player).GetComponent(typeof(Player)))._flySpeed = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._flySpeed + ((Player) ((Component) this._player).GetComponent(typeof(Player)))._levelUpSpeed;
-                ((Player) ((Component) this._player).GetComponent(typeof(Player))).hasShield = true;
+                this._player.GetComponent<Player>()._scoreToLevel = this._player.GetComponent<Player>()._scoreToLevel + this._player.GetComponent<Player>()._scoreIncrement * this._player.GetComponent<Player>()._level;
+                this._player.GetComponent<Player>()._level = this._player.GetComponent<Player>()._level + 1;
+                this._player.GetComponent<Player>()._flySpeed = this._player.GetComponent<Player>()._flySpeed + this._player.GetComponent<Player>()._levelUpSpeed;
+                this._player.GetComponent<Player>().hasShield = true;
                 Debug.Log("shield var found");
                 // Each level-up effect is spawned at its prefab's own position and rotation.
-                for (index = 0, effects = ((Player) ((Component) this._player).GetComponent(typeof(Player)))._levelUpEffects, count = ((Array) effects).Length; index < count; index++)
+                for (index = 0, effects = this._player.GetComponent<Player>()._levelUpEffects, count = effects.Length; index < count; index++)
                 {
                     UnityEngine.Object.Instantiate(effects[index]);
                 }
@@ -106,7 +106,7 @@ public class shield : MonoBehaviour
             this.transform.Find("blue").gameObject.SetActive(true);
             // The current pitch is the Clamp minimum, so the tone never falls below its present
             // pitch while the streak rises. It is capped at _streakPitchMax.
-            this.audio.pitch = Mathf.Clamp(((Player) ((Component) this._player).GetComponent(typeof(Player)))._streak * ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakPitch, this.audio.pitch, ((Player) ((Component) this._player).GetComponent(typeof(Player)))._streakPitchMax);
+            this.audio.pitch = Mathf.Clamp(this._player.GetComponent<Player>()._streak * this._player.GetComponent<Player>()._streakPitch, this.audio.pitch, this._player.GetComponent<Player>()._streakPitchMax);
             this.audio.Play();
         }
     }

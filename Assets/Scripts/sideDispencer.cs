@@ -36,7 +36,7 @@ public class sideDispencer : MonoBehaviour
         this._thisTransform = this.transform;
         this._player = GameObject.FindGameObjectWithTag("Player").transform;
         // The spawn counter starts full, so the first Update spawns immediately.
-        this._obstaclesRateCount = (float) this._obstaclesRate;
+        this._obstaclesRateCount = this._obstaclesRate;
     }
     
     public virtual void Update()
@@ -45,40 +45,40 @@ public class sideDispencer : MonoBehaviour
         {
             // Counts down flown distance / 12. The initial 5 gives a first rings section of 60
             // units of flight.
-            this._changeSection -= ((Player) ((Component) this._player).GetComponent(typeof(Player)))._flySpeed * UnityEngine.Time.deltaTime / 12F;
+            this._changeSection -= this._player.GetComponent<Player>()._flySpeed * UnityEngine.Time.deltaTime / 12F;
         }
         else
         {
             // Integer Range excludes the upper bound, so 30..49 (360–588 units of flight).
-            this._changeSection = (float) UnityEngine.Random.Range(30, 50);
+            this._changeSection = UnityEngine.Random.Range(30, 50);
             if (this._section == "rings")
             {
                 this._section = "obstacles";
                 // Obstacle spacing is 10..19 and ring spacing 9..11, in units of distance / 6.
-                this._obstaclesRate = (float) UnityEngine.Random.Range(10, 20);
+                this._obstaclesRate = UnityEngine.Random.Range(10, 20);
             }
             else
             {
                 this._section = "rings";
-                this._obstaclesRate = (float) UnityEngine.Random.Range(9, 12);
+                this._obstaclesRate = UnityEngine.Random.Range(9, 12);
             }
         }
         // A spawn happens every _obstaclesRate * 6 units flown. Resetting to 0 discards any
         // overshoot.
-        this._obstaclesRateCount += (float) (((Player) ((Component) this._player).GetComponent(typeof(Player)))._flySpeed * UnityEngine.Time.deltaTime / 6F);
+        this._obstaclesRateCount += this._player.GetComponent<Player>()._flySpeed * UnityEngine.Time.deltaTime / 6F;
         if (this._obstaclesRateCount >= this._obstaclesRate)
         {
             this._obstaclesRateCount = 0F;
             if (this._section == "obstacles")
             {
                 // _obstacles and _rings must be non-empty for their section.
-                Transform obstacle = (Transform) UnityEngine.Object.Instantiate(this._obstacles[UnityEngine.Random.Range(0, this._obstacles.Length)], this._thisTransform.position, Quaternion.identity);
+                UnityEngine.Object.Instantiate(this._obstacles[UnityEngine.Random.Range(0, this._obstacles.Length)], this._thisTransform.position, Quaternion.identity);
             }
             else
             {
                 if (this._section == "rings")
                 {
-                    Transform ring = (Transform) UnityEngine.Object.Instantiate(this._rings[UnityEngine.Random.Range(0, this._rings.Length)], this._thisTransform.position, Quaternion.identity);
+                    UnityEngine.Object.Instantiate(this._rings[UnityEngine.Random.Range(0, this._rings.Length)], this._thisTransform.position, Quaternion.identity);
                 }
             }
         }

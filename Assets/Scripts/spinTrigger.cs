@@ -12,7 +12,7 @@ public class spinTrigger : MonoBehaviour
     
     public virtual void Start()
     {
-        this.Player = (Player) GameObject.Find("Player").GetComponent("Player");
+        this.Player = GameObject.Find("Player").GetComponent<Player>();
     }
     
     /// <summary>

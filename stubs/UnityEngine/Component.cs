@@ -14,10 +14,6 @@ namespace UnityEngine
 
 		public string tag => this.gameObject.tag;
 
-		public Component GetComponent(Type type) => this.gameObject.GetComponent(type);
-
-		public Component GetComponent(string type) => this.gameObject.GetComponent(type);
-
 		public T GetComponent<T>() where T : Component => this.gameObject.GetComponent<T>();
 
 		public Animation animation => this.GetComponent<Animation>();

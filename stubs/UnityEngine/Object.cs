@@ -71,11 +71,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Component GetComponent(Type type) => this.components.FirstOrDefault(c => type.IsInstanceOfType(c));
-
-		public Component GetComponent(string type) => this.components.FirstOrDefault(c => c.GetType().Name == type);
-
-		public T GetComponent<T>() where T : Component => (T)this.GetComponent(typeof(T));
+		public T GetComponent<T>() where T : Component => (T)this.components.FirstOrDefault(c => c is T);
 
 		public GUITexture guiTexture => this.GetComponent<GUITexture>();
 
