@@ -19,12 +19,12 @@ public class Shake : MonoBehaviour
 		// _shake on x and y and shrinks by 1 each second, then snaps back to _initPos.
 		if (_shake > 0)
 		{
-			Vector3 vector2 = _thisTransform.position;
-			vector2.x = _initPos.x + Random.Range(-_shake, _shake) * 0.1f;
-			_thisTransform.position = vector2;
-			vector2 = _thisTransform.position;
-			vector2.y = _initPos.y + Random.Range(-_shake, _shake) * 0.1f;
-			_thisTransform.position = vector2;
+			Vector3 position = _thisTransform.position;
+			position.x = _initPos.x + Random.Range(-_shake, _shake) * 0.1f;
+			_thisTransform.position = position;
+			position = _thisTransform.position;
+			position.y = _initPos.y + Random.Range(-_shake, _shake) * 0.1f;
+			_thisTransform.position = position;
 			_shake -= Time.deltaTime;
 		}
 		else if (_shake != 0)

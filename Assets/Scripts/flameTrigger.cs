@@ -39,29 +39,29 @@ public class flameTrigger : MonoBehaviour
 		_thisTransform.localScale = Vector3.zero;
 		// The base height is the negated vertical limit. The random _offsetY rise is added
 		// afterwards, so this must come first.
-		float num = _player.GetComponent<ControlsMouse>()._limitVertical * -1f;
+		float tempY = _player.GetComponent<ControlsMouse>()._limitVertical * -1f;
 		Vector3 position = _thisTransform.position;
-		position.y = num;
+		position.y = tempY;
 		_thisTransform.position = position;
-		float y = UnityEngine.Random.Range(_minRotation, _maxRotation);
-		Vector3 localEulerAngle = _thisTransform.localEulerAngles;
-		localEulerAngle.y = y;
-		_thisTransform.localEulerAngles = localEulerAngle;
-		float num2 = _thisTransform.position.x + UnityEngine.Random.Range(0f - _offsetX, _offsetX);
-		Vector3 position2 = _thisTransform.position;
-		position2.x = num2;
-		_thisTransform.position = position2;
-		float num3 = _thisTransform.position.y + UnityEngine.Random.Range(0f, _offsetY);
-		Vector3 position3 = _thisTransform.position;
-		position3.y = num3;
-		_thisTransform.position = position3;
+		float tempRot = UnityEngine.Random.Range(_minRotation, _maxRotation);
+		Vector3 angles = _thisTransform.localEulerAngles;
+		angles.y = tempRot;
+		_thisTransform.localEulerAngles = angles;
+		float tempX = _thisTransform.position.x + UnityEngine.Random.Range(-_offsetX, _offsetX);
+		position = _thisTransform.position;
+		position.x = tempX;
+		_thisTransform.position = position;
+		tempY = _thisTransform.position.y + UnityEngine.Random.Range(0f, _offsetY);
+		position = _thisTransform.position;
+		position.y = tempY;
+		_thisTransform.position = position;
 	}
 
 	public virtual void Update()
 	{
-		float num = _thisTransform.position.z - _player.GetComponent<Player>()._flySpeed * Time.deltaTime;
+		float tempZ = _thisTransform.position.z - _player.GetComponent<Player>()._flySpeed * Time.deltaTime;
 		Vector3 position = _thisTransform.position;
-		position.z = num;
+		position.z = tempZ;
 		_thisTransform.position = position;
 		if (Vector3.Distance(_thisTransform.position, _player.position) < _openRange)
 		{
@@ -81,25 +81,23 @@ public class flameTrigger : MonoBehaviour
 		if (_player.GetComponent<Player>()._streak > 10)
 		{
 			// Streak 11 gives 0.20 and streak 31 gives 0.40. The cap below holds it at 0.4.
-			float num2 = 0.09f + _player.GetComponent<Player>()._streak * 0.01f;
-			Vector3 localScale = _player.GetComponent<Player>()._streakText.transform.localScale;
-			localScale.y = num2;
-			_player.GetComponent<Player>()._streakText.transform.localScale = localScale;
-			float x = num2;
-			Vector3 localScale2 = _player.GetComponent<Player>()._streakText.transform.localScale;
-			localScale2.x = x;
-			_player.GetComponent<Player>()._streakText.transform.localScale = localScale2;
+			float tempStreak = 0.09f + _player.GetComponent<Player>()._streak * 0.01f;
+			Vector3 streakScale = _player.GetComponent<Player>()._streakText.transform.localScale;
+			streakScale.y = tempStreak;
+			_player.GetComponent<Player>()._streakText.transform.localScale = streakScale;
+			streakScale = _player.GetComponent<Player>()._streakText.transform.localScale;
+			streakScale.x = tempStreak;
+			_player.GetComponent<Player>()._streakText.transform.localScale = streakScale;
 		}
 		if (_player.GetComponent<Player>()._streakText.transform.localScale.x > 0.4f)
 		{
-			float num3 = 0.4f;
-			Vector3 localScale3 = _player.GetComponent<Player>()._streakText.transform.localScale;
-			localScale3.y = num3;
-			_player.GetComponent<Player>()._streakText.transform.localScale = localScale3;
-			float x2 = num3;
-			Vector3 localScale4 = _player.GetComponent<Player>()._streakText.transform.localScale;
-			localScale4.x = x2;
-			_player.GetComponent<Player>()._streakText.transform.localScale = localScale4;
+			float tempStreak = 0.4f;
+			Vector3 streakScale = _player.GetComponent<Player>()._streakText.transform.localScale;
+			streakScale.y = tempStreak;
+			_player.GetComponent<Player>()._streakText.transform.localScale = streakScale;
+			streakScale = _player.GetComponent<Player>()._streakText.transform.localScale;
+			streakScale.x = tempStreak;
+			_player.GetComponent<Player>()._streakText.transform.localScale = streakScale;
 		}
 		// The threshold grows by increment × current level before the level rises. Only one level
 		// is gained per ring, even after a large jump.
@@ -110,11 +108,9 @@ public class flameTrigger : MonoBehaviour
 			_player.GetComponent<Player>()._flySpeed += _player.GetComponent<Player>()._levelUpSpeed;
 			_player.GetComponent<Player>().hasFlame = true;
 			Debug.Log("flame var found");
-			Transform[] levelUpEffects = _player.GetComponent<Player>()._levelUpEffects;
-			Transform[] array = levelUpEffects;
-			foreach (Transform transform in array)
+			foreach (Transform effect in _player.GetComponent<Player>()._levelUpEffects)
 			{
-				UnityEngine.Object.Instantiate(transform);
+				UnityEngine.Object.Instantiate(effect);
 			}
 		}
 		this.transform.Find("white").gameObject.SetActive(false);

@@ -36,26 +36,23 @@ public class shield : MonoBehaviour
         this.transform.Find("blue").gameObject.SetActive(false);
         // Starts invisible; it only grows back in Update once the player is within _openRange.
         this._thisTransform.localScale = Vector3.zero;
-        // The base height is the bottom of the mouse controls' vertical limit. Line 42 then lifts
-        // it by up to _offsetY, so y lies in [-limit, -limit + _offsetY].
-        float min_z = this._player.GetComponent<ControlsMouse>()._limitVertical * -1F;
-        this._thisTransform.position = new Vector3(this._thisTransform.position.x, min_z, this._thisTransform.position.z);
-        float rot_y = UnityEngine.Random.Range(this._minRotation, this._maxRotation);
-        this._thisTransform.localEulerAngles = new Vector3(this._thisTransform.localEulerAngles.x, rot_y, this._thisTransform.localEulerAngles.z);
-        float num = this._thisTransform.position.x + UnityEngine.Random.Range(-this._offsetX, this._offsetX);
-        this._thisTransform.position = new Vector3(num, this._thisTransform.position.y, this._thisTransform.position.z);
-        float min_y = this._thisTransform.position.y + UnityEngine.Random.Range(0F, this._offsetY);
-        this._thisTransform.position = new Vector3(this._thisTransform.position.x, min_y, this._thisTransform.position.z);
+        // The base height is the bottom of the mouse controls' vertical limit. The last line then
+        // lifts it by up to _offsetY, so y lies in [-limit, -limit + _offsetY].
+        float tempY = this._player.GetComponent<ControlsMouse>()._limitVertical * -1F;
+        this._thisTransform.position = new Vector3(this._thisTransform.position.x, tempY, this._thisTransform.position.z);
+        float tempRot = UnityEngine.Random.Range(this._minRotation, this._maxRotation);
+        this._thisTransform.localEulerAngles = new Vector3(this._thisTransform.localEulerAngles.x, tempRot, this._thisTransform.localEulerAngles.z);
+        float tempX = this._thisTransform.position.x + UnityEngine.Random.Range(-this._offsetX, this._offsetX);
+        this._thisTransform.position = new Vector3(tempX, this._thisTransform.position.y, this._thisTransform.position.z);
+        tempY = this._thisTransform.position.y + UnityEngine.Random.Range(0F, this._offsetY);
+        this._thisTransform.position = new Vector3(this._thisTransform.position.x, tempY, this._thisTransform.position.z);
     }
     
     public virtual void Update()
     {
-        int count = 0;
-        Transform[] effects = null;
-        int index = 0;
         // The player does not move forward; pickups move towards it along -z.
-        float num = this._thisTransform.position.z - this._player.GetComponent<Player>()._flySpeed * UnityEngine.Time.deltaTime;
-        this._thisTransform.position = new Vector3(this._thisTransform.position.x, this._thisTransform.position.y, num);
+        float tempZ = this._thisTransform.position.z - this._player.GetComponent<Player>()._flySpeed * UnityEngine.Time.deltaTime;
+        this._thisTransform.position = new Vector3(this._thisTransform.position.x, this._thisTransform.position.y, tempZ);
         if (Vector3.Distance(this._thisTransform.position, this._player.position) < this._openRange)
         {
             // Eases scale towards 1 by deltaTime*5 of the remaining gap each frame, so it
@@ -75,17 +72,17 @@ public class shield : MonoBehaviour
             // e.g. streak 11 gives 0.2.
             if (this._player.GetComponent<Player>()._streak > 10)
             {
-                float num2 = 0.09F + this._player.GetComponent<Player>()._streak * 0.01F;
-                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(this._player.GetComponent<Player>()._streakText.transform.localScale.x, num2, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
-                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(num2, this._player.GetComponent<Player>()._streakText.transform.localScale.y, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
+                float tempStreak = 0.09F + this._player.GetComponent<Player>()._streak * 0.01F;
+                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(this._player.GetComponent<Player>()._streakText.transform.localScale.x, tempStreak, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
+                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(tempStreak, this._player.GetComponent<Player>()._streakText.transform.localScale.y, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
             }
             // Caps the streak text at 0.4, which streak 31 reaches. Only x is checked, but both
             // axes are set.
             if (this._player.GetComponent<Player>()._streakText.transform.localScale.x > 0.4F)
             {
-                float num3 = 0.4F;
-                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(this._player.GetComponent<Player>()._streakText.transform.localScale.x, num3, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
-                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(num3, this._player.GetComponent<Player>()._streakText.transform.localScale.y, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
+                float tempStreak = 0.4F;
+                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(this._player.GetComponent<Player>()._streakText.transform.localScale.x, tempStreak, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
+                this._player.GetComponent<Player>()._streakText.transform.localScale = new Vector3(tempStreak, this._player.GetComponent<Player>()._streakText.transform.localScale.y, this._player.GetComponent<Player>()._streakText.transform.localScale.z);
             }
             // At most one level-up per pickup. The next threshold grows by _scoreIncrement times
             // the level before it increments.
@@ -97,9 +94,9 @@ public class shield : MonoBehaviour
                 this._player.GetComponent<Player>().hasShield = true;
                 Debug.Log("shield var found");
                 // Each level-up effect is spawned at its prefab's own position and rotation.
-                for (index = 0, effects = this._player.GetComponent<Player>()._levelUpEffects, count = effects.Length; index < count; index++)
+                foreach (Transform effect in this._player.GetComponent<Player>()._levelUpEffects)
                 {
-                    UnityEngine.Object.Instantiate(effects[index]);
+                    UnityEngine.Object.Instantiate(effect);
                 }
             }
             this.transform.Find("pink").gameObject.SetActive(false);
