@@ -82,7 +82,6 @@ public class Player : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool tempVar = true;
 		currentStreak = _streak;
 		DataCenter.score = (int)_score;
 		// bestStreak is the highest streak since Start cleared it.
@@ -94,15 +93,15 @@ public class Player : MonoBehaviour
 		// glide last.
 		if (_hurt <= 0)
 		{
-			if (spinning == tempVar)
+			if (spinning == true)
 			{
 				animation.Play("spin");
 			}
-			else if (vertingLeft == tempVar)
+			else if (vertingLeft == true)
 			{
 				animation.Play("leftVert");
 			}
-			else if (vertingRight == tempVar)
+			else if (vertingRight == true)
 			{
 				animation.Play("rightVert");
 			}

@@ -15,7 +15,6 @@ public class TapToBreak : MonoBehaviour
 	private float randomNumber;
 	public virtual void Update()
 	{
-		bool enableTouch = true;
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if ( Input.GetMouseButtonDown(0) && Physics.Raycast(ray,out hit) )
 		{
@@ -24,7 +23,7 @@ public class TapToBreak : MonoBehaviour
 			hitPt = hit.point;
 			// z is fixed at -2 to place the popup in front of the scene regardless of hit depth.
 			hitPtVFX = new Vector3(hitPt.x + randomNumber,hitPt.y,-2);
-			if ( hit.collider.tag == "breakable" && DataCenter.enableBreak == enableTouch )
+			if ( hit.collider.tag == "breakable" && DataCenter.enableBreak )
 			{
 				hit.collider.animation.Play();
 				currentTime = Time.time;
@@ -53,7 +52,7 @@ public class TapToBreak : MonoBehaviour
 		if ( !(hp.currentHealth <= 0) )
 		{
 			Instantiate(hitFX,hit.point,transform.rotation);
-			hp.currentHealth = hp.currentHealth - (float)DataCenter.damagePoint;
+			hp.currentHealth = hp.currentHealth - DataCenter.damagePoint;
 			DataCenter.score += DataCenter.hitScore;
 			DataCenter.hitCounter = hitCounter;
 		}
