@@ -68,17 +68,17 @@ public class flameTrigger : MonoBehaviour
 			// Eases toward unit scale. At 60 fps each frame closes about 8% of the remaining gap.
 			_thisTransform.localScale = Vector3.Lerp(_thisTransform.localScale, new Vector3(1f, 1f, 1f), Time.deltaTime * 5f);
 		}
-		if (Vector3.Distance(_thisTransform.position, _player.position) >= _player.GetComponent<Player>()._pickupRange || _passed)
+		if (Vector3.Distance(_thisTransform.position, _player.position) >= ((Component)_player).GetComponent<Player>()._pickupRange || _passed)
 		{
 			return;
 		}
 		// Guards against scoring every frame while in range. Score uses the streak before the
 		// increment: value 100 at streak 3 adds 300, then the streak becomes 4.
 		_passed = true;
-		_player.GetComponent<Player>()._score += _scoreValue * _player.GetComponent<Player>()._streak;
-		_player.GetComponent<Player>()._scoreText.text = _player.GetComponent<Player>()._score.ToString();
-		_player.GetComponent<Player>()._streak++;
-		if (_player.GetComponent<Player>()._streak > 10)
+		((Component)_player).GetComponent<Player>()._score += _scoreValue * ((Component)_player).GetComponent<Player>()._streak;
+		((Component)_player).GetComponent<Player>()._scoreText.text = ((Component)_player).GetComponent<Player>()._score.ToString();
+		((Component)_player).GetComponent<Player>()._streak++;
+		if (((Component)_player).GetComponent<Player>()._streak > 10)
 		{
 			// Streak 11 gives 0.20 and streak 31 gives 0.40. The cap below holds it at 0.4.
 			float tempStreak = 0.09f + _player.GetComponent<Player>()._streak * 0.01f;
@@ -89,7 +89,7 @@ public class flameTrigger : MonoBehaviour
 			streakScale.x = tempStreak;
 			_player.GetComponent<Player>()._streakText.transform.localScale = streakScale;
 		}
-		if (_player.GetComponent<Player>()._streakText.transform.localScale.x > 0.4f)
+		if (((Component)((Component)_player).GetComponent<Player>()._streakText).transform.localScale.x > 0.4f)
 		{
 			float tempStreak = 0.4f;
 			Vector3 streakScale = _player.GetComponent<Player>()._streakText.transform.localScale;
@@ -101,12 +101,12 @@ public class flameTrigger : MonoBehaviour
 		}
 		// The threshold grows by increment × current level before the level rises. Only one level
 		// is gained per ring, even after a large jump.
-		if (_player.GetComponent<Player>()._score > _player.GetComponent<Player>()._scoreToLevel)
+		if (((Component)_player).GetComponent<Player>()._score > ((Component)_player).GetComponent<Player>()._scoreToLevel)
 		{
-			_player.GetComponent<Player>()._scoreToLevel += _player.GetComponent<Player>()._scoreIncrement * _player.GetComponent<Player>()._level;
-			_player.GetComponent<Player>()._level++;
-			_player.GetComponent<Player>()._flySpeed += _player.GetComponent<Player>()._levelUpSpeed;
-			_player.GetComponent<Player>().hasFlame = true;
+			((Component)_player).GetComponent<Player>()._scoreToLevel += ((Component)_player).GetComponent<Player>()._scoreIncrement * ((Component)_player).GetComponent<Player>()._level;
+			((Component)_player).GetComponent<Player>()._level++;
+			((Component)_player).GetComponent<Player>()._flySpeed += ((Component)_player).GetComponent<Player>()._levelUpSpeed;
+			((Component)_player).GetComponent<Player>().hasFlame = true;
 			Debug.Log("flame var found");
 			foreach (Transform effect in _player.GetComponent<Player>()._levelUpEffects)
 			{
@@ -115,7 +115,7 @@ public class flameTrigger : MonoBehaviour
 		}
 		this.transform.Find("white").gameObject.SetActive(false);
 		this.transform.Find("red").gameObject.SetActive(true);
-		this.audio.pitch = Mathf.Clamp(_player.GetComponent<Player>()._streak * _player.GetComponent<Player>()._streakPitch, this.audio.pitch, _player.GetComponent<Player>()._streakPitchMax);
+		((Component)this).audio.pitch = Mathf.Clamp(((Component)_player).GetComponent<Player>()._streak * ((Component)_player).GetComponent<Player>()._streakPitch, ((Component)this).audio.pitch, ((Component)_player).GetComponent<Player>()._streakPitchMax);
 		this.audio.Play();
 	}
 }
